@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// No members; exists only as a component type.
+/// </summary>
+public class ButtonState : MonoBehaviour
+{
+}

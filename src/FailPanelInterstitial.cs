@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to BaseUIButtonScript.
+/// </summary>
+public class FailPanelInterstitial : BaseUIButtonScript
+{
+}
