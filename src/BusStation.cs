@@ -1,0 +1,5 @@
+[System.Serializable]
+public class BusStation
+{
+    public Passengers passengers = new Passengers();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameHud : CustomUnitySingleton<GameHud>
+{
+    public GameStatus gameStatus = new GameStatus();
+}

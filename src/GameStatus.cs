@@ -1,0 +1,5 @@
+[System.Serializable]
+public class GameStatus
+{
+    public int currentLevelMoney;
+}

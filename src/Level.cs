@@ -1,0 +1,6 @@
+[System.Serializable]
+public class Level
+{
+    public BusStation[] busStations;
+    public int currentSpotIndex;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelContainer : CustomUnitySingleton<LevelContainer>
+{
+    public Level currentLevel = new Level();
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class Passengers
+{
+    public int leavingPassengers;
+}

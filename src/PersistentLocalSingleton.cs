@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class PersistentLocalSingleton<T> : CustomUnitySingletonPersistent<T> where T : MonoBehaviour
+{
+}
