@@ -248,6 +248,7 @@ public class SetAllCars : MonoBehaviour
                     vehicleController.defaultGroundGrip = lerpedValue;
                     break;
                 case CarType.Truck:
+                case CarType.Bus:
                     lerpedValue = Mathf.LerpUnclamped(CarResources.truckValues.minSpeed, CarResources.truckValues.maxSpeed, weightedPerc);
                     vehicleController.maxSpeedForward = lerpedValue;
                     lerpedValue = Mathf.LerpUnclamped(CarResources.truckValues.minSteerAngle, CarResources.truckValues.maxSteerAngle, weightedPerc);

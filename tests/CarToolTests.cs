@@ -71,6 +71,7 @@ public class CarToolTests : World
     [Theory]
     [InlineData(SetAllCars.CarType.Speed, 0)]
     [InlineData(SetAllCars.CarType.Truck, 100)]
+    [InlineData(SetAllCars.CarType.Bus, 100)]
     public void SetCarsSpreadsTheTypeValuesOverTheCars(SetAllCars.CarType type, float offset)
     {
         SetAllCars tool = Tool(4);
@@ -85,14 +86,11 @@ public class CarToolTests : World
     }
 
     [Fact]
-    public void SetCarsLeavesBusesAloneAndNeedsCarResources()
+    public void SetCarsNeedsCarResources()
     {
         SetAllCars tool = Tool();
         Press(tool, "CreateCars");
-        tool.carType = SetAllCars.CarType.Bus;
-        Press(tool, "SetCars");
         tool.CarResources = null;
-        tool.carType = SetAllCars.CarType.Speed;
         Assert.Contains("CarResources is null", Output(() => Press(tool, "SetCars")));
         Assert.All(Cars(tool), car => Assert.Equal(0, car.GetComponent<EVP.VehicleController>().maxSteerAngle));
     }
