@@ -9,7 +9,7 @@ public class ArcadeButtonScript : MonoBehaviour
     /// <summary>
     /// True once arcade mode has been unlocked, so lockedStatus is shown only while this is false.
     /// </summary>
-    internal bool isLocked
+    internal bool isUnlocked
     {
         get
         {
@@ -24,7 +24,7 @@ public class ArcadeButtonScript : MonoBehaviour
 
     public void ToggleStatus()
     {
-        lockedStatus.SetActive(!isLocked);
+        lockedStatus.SetActive(!isUnlocked);
 
         // Seven completed levels unlock arcade; with 4 done this shows "Complete 3 levels".
         int remainingLevels = 7 - DataManager.Instance.NumberOfCompletedLevels;
@@ -35,10 +35,10 @@ public class ArcadeButtonScript : MonoBehaviour
         }
         else
         {
-            // Unlocking here changes isLocked, so the lock overlay must be re-evaluated right
+            // Unlocking here changes isUnlocked, so the lock overlay must be re-evaluated right
             // after.
             DataManager.Instance.UnlockArcade();
-            lockedStatus.SetActive(!isLocked);
+            lockedStatus.SetActive(!isUnlocked);
         }
     }
 }
