@@ -25,7 +25,7 @@ public class RandomTexture : MonoBehaviour {
     }
 
     [ContextMenu("Sort Textures")]
-    public void SortTextures1() {
+    public void SortTextures() {
         Array.Sort(materials,  delegate (Material x, Material y) {
             return String.Compare(x.name, y.name);
         });

@@ -117,7 +117,7 @@ public class CarToolTests : World
         var random = Make<RandomTexture>(r => { r.materials = new[] { c, a, b }; r.meshes = renderers; });
         Assert.Contains(renderers[0].sharedMaterial, random.materials);
         Assert.Same(renderers[0].sharedMaterial, renderers[1].sharedMaterial);
-        random.SortTextures1();
+        random.SortTextures();
         Assert.Equal(new[] { a, b, c }, random.materials);
     }
 }
