@@ -9,9 +9,9 @@ public class SimpleAnimationPreloader : MonoBehaviour {
     void Start() {
         animationObject.play(true, () => {
             // The scene advances only after the closing tween completes, not when frames end.
-            Utils.playTween(animationObject.gameObject, true, null, new System.Action<GameObject>(obj => {
+            Utils.playTween(animationObject.gameObject, true, null, obj => {
                 TransitionManager.Instance.nextScene();
-            }));
+            });
         });
     }
 }
