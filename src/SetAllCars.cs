@@ -58,8 +58,7 @@ public class SetAllCars : MonoBehaviour
     {
         // Returns null unless an asset of this type named "CarResources" sits in a Resources
         // folder. The later steps need this loaded first.
-        var myData = Resources.Load<LoadCarResourcesAsset>("CarResources");
-        CarResources = myData;
+        CarResources = Resources.Load<LoadCarResourcesAsset>("CarResources");
     }
 
     [Tab(TabsEnum.InstantiateCars)]
@@ -143,14 +142,12 @@ public class SetAllCars : MonoBehaviour
             // from vehicleList.
             if (obj.GetComponent<EVP.VehicleController>())
             {
-                EVP.VehicleController veh = obj.GetComponent<EVP.VehicleController>();
                 vehicleList.Add(obj);
-                vehicleControllerList.Add(veh);
+                vehicleControllerList.Add(obj.GetComponent<EVP.VehicleController>());
             }
             if (obj.GetComponent<RiggCar>())
             {
-                RiggCar rigg = obj.GetComponent<RiggCar>();
-                carRigging.Add(rigg);
+                carRigging.Add(obj.GetComponent<RiggCar>());
             }
         }
 
@@ -226,7 +223,7 @@ public class SetAllCars : MonoBehaviour
             EVP.VehicleController vehicleController = vehicleList[i].GetComponent<EVP.VehicleController>();
             // Each car's position in the list becomes a fraction i / count. With 4 cars that gives
             // 0, 0.25, 0.5 and 0.75, so the first car gets exactly the min values.
-            float weightedPerc = (float)i / (float)vehicleList.Count;
+            float weightedPerc = (float)i / vehicleList.Count;
             float lerpedValue = 0;            
 
             switch (carType)
