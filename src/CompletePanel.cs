@@ -22,10 +22,10 @@ public class CompletePanel : BaseUIButtonScript
 
         // Shown total is 50 per leaving passenger plus level money plus 200; 3 passengers and 100
         // money gives 450.
-        int levelReward = CustomUnitySingleton<LevelContainer>.Instance.currentLevel.busStations[CustomUnitySingleton<LevelContainer>.Instance.currentLevel.currentSpotIndex].passengers.leavingPassengers * 50 + game.gameStatus.currentLevelMoney + 200;
-        reward.text = "You won " + levelReward + " $";
+        int totalReward = CustomUnitySingleton<LevelContainer>.Instance.currentLevel.busStations[CustomUnitySingleton<LevelContainer>.Instance.currentLevel.currentSpotIndex].passengers.leavingPassengers * 50 + game.gameStatus.currentLevelMoney + 200;
+        reward.text = "You won " + totalReward + " $";
 
-        this.levelReward.text = "Level Complete: 200$";
+        levelReward.text = "Level Complete: 200$";
 
         // Only the fixed 200 is added to the saved balance, not the shown total.
         DataManager.Instance.persistentObject.diamonds += 200;
