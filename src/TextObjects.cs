@@ -11,9 +11,6 @@ public class TextObjects
     public Sprite[] radioSprites;
     public PassengerMood currentMood;
 
-    /// <summary>
-    /// PassegersArray is used under its name as declared.
-    /// </summary>
     public PassegersArray passengersImage;
 
     public enum PassengerMood
